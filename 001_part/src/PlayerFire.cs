@@ -188,7 +188,7 @@ public int zombieactive4;
 
 
 public CharacterController character;
-public FirstPersonControl fpcScript;
+public FPSWalker fpcScript;
 public RadarSystem radarScript;
 public static AndroidJavaClass pluginClassP;
 public static AndroidJavaObject jObjectP;
@@ -217,6 +217,8 @@ correctWallHit=false;
 	Invoke("ForCrowAudio",20);
 	Invoke("ForWindCrossingAudio",9);
 	SelWeapon = WEAPON_GUN;	
+	pluginClassP = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+	jObjectP = pluginClassP.GetStatic<AndroidJavaObject>("currentActivity");
 	// Tested against Input.mousePosition, whose origin is bottom-left, while the fire texture is
 	// drawn in GUI space from the top. At 1920x1080 this gives x 1664, y 108 from the bottom, size
 	// 233. That matches the texture drawn at SH*0.7 from the top.

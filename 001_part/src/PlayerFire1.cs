@@ -193,7 +193,7 @@ public class PlayerFire1 : MonoBehaviour
     public int zombieactive3;
     public int zombieactive4;
     public CharacterController character;
-    public FirstPersonControl fpcScript;
+    public FPSWalker fpcScript;
     public object enemiesLeft;
     bool army;
     bool army1;

@@ -116,6 +116,8 @@ public class PlayerRotation : MonoBehaviour
 	public virtual void Start ()
 	{
 		SelWeapon = WEAPON_TT ;
+		pluginClassP = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		jObjectP = pluginClassP.GetStatic<AndroidJavaObject>("currentActivity");
 		// Touch positions have their origin at the bottom left while GUI rects use the top left,
 		// so y = 0.1 SH here covers about the same band as the fire texture drawn at 0.7 SH. For
 		// SH = 480 the touch area spans 48 to 152 px from the bottom.
@@ -213,8 +215,8 @@ public class PlayerRotation : MonoBehaviour
 			if(GUI.Button(new Rect(SW*0.36f ,SH*0.4f,SH*0.151f,SH*0.196f),texRestart,guiSkin.customStyles[0]))
 			{
 				// The coroutine runs to its first yield inside StartCoroutine, so the activity
-				// indicator is up before LoadLevel is called. jObjectP must have been assigned
-				// before either button is pressed.
+				// indicator is up before LoadLevel is called. jObjectP is the activity that Start
+				// takes.
 				StartCoroutine(Load());
 				jObjectP.Call("hideInMobi");
 				Application.LoadLevel(1);

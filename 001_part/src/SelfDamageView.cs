@@ -31,11 +31,11 @@ public class SelfDamageView : MonoBehaviour
 	// damage effect 
 	public virtual void Damage ()
 	{
-		if( ((MouseLock)(gameObject.GetComponent(typeof(MouseLock)))) )
+		if( ((MouseLook)(gameObject.GetComponent(typeof(MouseLook)))) )
 		{
 			
 			
-			((MouseLock)(gameObject.GetComponent(typeof(MouseLock)))).Stun(10);
+			((MouseLook)(gameObject.GetComponent(typeof(MouseLook)))).Stun(10);
 		}
 		hitalpha = 1;
 	}

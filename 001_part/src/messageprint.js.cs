@@ -43,7 +43,7 @@ public class messageprint : MonoBehaviour
 		}
 	}
 
-	public virtual void OnGui()
+	public virtual void OnGUI()
 	{
 		if (displaymessage)
 		{

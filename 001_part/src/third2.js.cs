@@ -45,7 +45,7 @@ public class third2 : MonoBehaviour
 				Player.SetActive(true);
 				playercam.SetActive(false);
 				ship.SetActive(true);
-				Invoke("delay", 1.5f);
+				Invoke("delay1", 1.5f);
 				// point never leaves 2, so every later press sets position2.
 				point = 2;
 			}
