@@ -139,11 +139,15 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>Reads Resources/NAME.png beside the program; the size comes from the PNG header.</summary>
+		/// <summary>
+		/// Reads Resources/NAME.png beside the program, the name matched regardless of case as asset
+		/// paths are; the size comes from the PNG header.
+		/// </summary>
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".png");
-			if (!File.Exists(file) || !systemTypeInstance.IsAssignableFrom(typeof(Texture2D))) return null;
+			string file = Directory.EnumerateFiles(Path.Combine(AppContext.BaseDirectory, "Resources"))
+				.FirstOrDefault(f => string.Equals(Path.GetFileName(f), path + ".png", StringComparison.OrdinalIgnoreCase));
+			if (file == null || !systemTypeInstance.IsAssignableFrom(typeof(Texture2D))) return null;
 			byte[] header = new byte[24];
 			using (FileStream stream = File.OpenRead(file)) stream.ReadExactly(header, 0, 24);
 			int width = header[16] << 24 | header[17] << 16 | header[18] << 8 | header[19];

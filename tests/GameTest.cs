@@ -1,0 +1,52 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh engine for each test, with the example's scenes registered; the game's own statics
+/// that outlast a scene are set back to a new run's values.
+/// </summary>
+public abstract class GameTest
+{
+	protected const float SW = 1280, SH = 720;
+
+	protected GameTest()
+	{
+		Host.Reset();
+		Scenes.Register();
+		PlayerProperties.playerHealth = 1000;
+		PlayerFire.isPause = false;
+		PlayerFire1.isPause = false;
+		PlayerFire1.maxdie = false;
+		MIniTanksBulletCollision.isDrawBloodTexture = false;
+	}
+
+	protected static GameObject Make(string name, Vector3 position = default, string tag = "Untagged")
+	{
+		var g = new GameObject(name) { tag = tag };
+		g.transform.position = position;
+		return g;
+	}
+
+	protected static BoxCollider Box(GameObject g, float size, bool trigger = false)
+	{
+		BoxCollider box = g.AddComponent<BoxCollider>();
+		box.size = new Vector3(size, size, size);
+		box.isTrigger = trigger;
+		return box;
+	}
+
+	protected static GUISkin Skin() { return new GUISkin { customStyles = Enumerable.Range(0, 14).Select(i => new GUIStyle()).ToArray() }; }
+	protected static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
+
+	/// <summary>Clicks the middle of the rect.</summary>
+	protected static void Press(float x, float y, float w, float h) { Host.Click(x + w / 2, y + h / 2); }
+
+	protected static bool Drew(string what) { return Host.Drawn.Any(d => d.What == what); }
+
+	protected static Host.DrawnItem Drawn(string what) { return Host.Drawn.Last(d => d.What == what); }
+
+	protected static void NoErrors() { Assert.Empty(Host.Errors); }
+}
