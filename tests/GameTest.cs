@@ -44,6 +44,23 @@ public abstract class GameTest
 	/// <summary>Clicks the middle of the rect.</summary>
 	protected static void Press(float x, float y, float w, float h) { Host.Click(x + w / 2, y + h / 2); }
 
+	protected static void PressDrawn(string what)
+	{
+		Rect r = Drawn(what).Rect;
+		Press(r.x, r.y, r.width, r.height);
+	}
+
+	/// <summary>Loads a level of the example and runs its first frame; the player's PlayerFire1.</summary>
+	protected static PlayerFire1 LoadLevel(int level)
+	{
+		Host.Load(level);
+		Host.Step();
+		return Camera.main.GetComponent<PlayerFire1>();
+	}
+
+	/// <summary>A finger on the level's fire button.</summary>
+	protected static void Fire() { Host.Touch(1187, 582); }
+
 	protected static bool Drew(string what) { return Host.Drawn.Any(d => d.What == what); }
 
 	protected static Host.DrawnItem Drawn(string what) { return Host.Drawn.Last(d => d.What == what); }
