@@ -20,6 +20,7 @@ public abstract class GameTest
 		PlayerFire.isPause = false;
 		PlayerFire1.isPause = false;
 		PlayerFire1.maxdie = false;
+		PlayerProperties.position1 = PlayerProperties.position2 = false;
 		PlayerFire1.Level1Objectives = PlayerFire1.Level2Objectives = PlayerFire1.Level3Objectives = 0;
 		MIniTanksBulletCollision.isDrawBloodTexture = false;
 	}
