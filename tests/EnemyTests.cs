@@ -4,17 +4,6 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-	static GameObject[] Soldiers(PlayerFire1 fire)
-	{
-		return fire.enemystrength.GetComponentsInChildren(typeof(SandbagEnemyAI)).Select(c => c.gameObject).ToArray();
-	}
-
-	/// <summary>Steps until the player first loses health, at most the given seconds.</summary>
-	static void UntilHit(float seconds)
-	{
-		for (float t = 0; t < seconds && PlayerProperties.playerHealth == 1000; t += Host.FrameTime) Host.Step();
-	}
-
 	[Fact]
 	public void SoldierChasesWithinActivationDistanceThenAttacksWithBullets()
 	{
@@ -35,12 +24,7 @@ public class EnemyTests : GameTest
 	{
 		LoadLevel(1);
 		UntilHit(5);
-		Host.Wait(3.5f);
-		Assert.Equal(1000f - 15 * 8, PlayerProperties.playerHealth);
-		Host.Wait(1.5f);
-		Assert.Equal(1000f - 15 * 8, PlayerProperties.playerHealth);
-		Host.Wait(2);
-		Assert.True(PlayerProperties.playerHealth < 1000f - 15 * 8);
+		BurstOfFifteenThenAPause();
 	}
 
 	[Fact]

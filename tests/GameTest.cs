@@ -63,6 +63,28 @@ public abstract class GameTest
 	/// <summary>A finger on the level's fire button.</summary>
 	protected static void Fire() { Host.Touch(1187, 582); }
 
+	protected static GameObject[] Soldiers(PlayerFire1 fire)
+	{
+		return fire.enemystrength.GetComponentsInChildren(typeof(SandbagEnemyAI)).Select(c => c.gameObject).ToArray();
+	}
+
+	/// <summary>Steps until the player first loses health, at most the given seconds.</summary>
+	protected static void UntilHit(float seconds)
+	{
+		for (float t = 0; t < seconds && PlayerProperties.playerHealth == 1000; t += Host.FrameTime) Host.Step();
+	}
+
+	/// <summary>From the first hit: 15 bullets of 8 each, then a pause of more than 1.5 s, then more.</summary>
+	protected static void BurstOfFifteenThenAPause()
+	{
+		Host.Wait(3.5f);
+		Assert.Equal(1000f - 15 * 8, PlayerProperties.playerHealth);
+		Host.Wait(1.5f);
+		Assert.Equal(1000f - 15 * 8, PlayerProperties.playerHealth);
+		Host.Wait(2);
+		Assert.True(PlayerProperties.playerHealth < 1000f - 15 * 8);
+	}
+
 	protected static bool Drew(string what) { return Host.Drawn.Any(d => d.What == what); }
 
 	protected static Host.DrawnItem Drawn(string what) { return Host.Drawn.Last(d => d.What == what); }

@@ -5,11 +5,6 @@ using Xunit;
 /// <summary>The player in the example's levels: PlayerFire1 with its guns, HUD and screens.</summary>
 public class LevelTests : GameTest
 {
-	static GameObject[] Soldiers(PlayerFire1 fire)
-	{
-		return fire.enemystrength.GetComponentsInChildren(typeof(SandbagEnemyAI)).Select(c => c.gameObject).ToArray();
-	}
-
 	static void MoveTo(float x, float z) { Camera.main.transform.position = new Vector3(x, 1, z); }
 
 	[Fact]

@@ -37,11 +37,6 @@ public class SmallEnemyTests : GameTest
 		return ai;
 	}
 
-	static void UntilHit(float seconds)
-	{
-		for (float t = 0; t < seconds && PlayerProperties.playerHealth == 1000; t += Host.FrameTime) Host.Step();
-	}
-
 	[Fact]
 	public void MiniTankTurnsAndItsBulletTakesEightFromThePlayer()
 	{
@@ -58,12 +53,7 @@ public class SmallEnemyTests : GameTest
 	{
 		Tank();
 		UntilHit(1);
-		Host.Wait(3.4f);
-		Assert.Equal(1000f - 15 * 8, PlayerProperties.playerHealth);
-		Host.Wait(1.5f);
-		Assert.Equal(1000f - 15 * 8, PlayerProperties.playerHealth);
-		Host.Wait(2);
-		Assert.True(PlayerProperties.playerHealth < 1000f - 15 * 8);
+		BurstOfFifteenThenAPause();
 	}
 
 	[Fact]
