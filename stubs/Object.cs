@@ -27,17 +27,8 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static Object Instantiate(Object original)
-		{
-			return Clone(original, null, null);
-		}
-
+		/// <summary>Copies the object's whole tree; the copy is a root placed at position and rotation.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Clone(original, position, rotation);
-		}
-
-		static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -46,8 +37,8 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			foreach (Object o in map.Values)
 				if (o is Component c) c.Repoint(map);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			return map[original];
 		}
 
@@ -69,7 +60,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -239,7 +229,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			return Host.StartRoutine(this, (IEnumerator)Host.Call(this, methodName, null, true));
+			return Host.StartRoutine(this, (IEnumerator)Host.Call(this, methodName, null));
 		}
 
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
@@ -280,7 +270,6 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }

@@ -42,7 +42,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 	}
 
@@ -110,7 +109,6 @@ namespace UnityEngine
 		}
 
 		public static void Label(Rect position, string text, GUIStyle style) { Draw("Label", position, text); }
-		public static void Label(Rect position, string text) { Draw("Label", position, text); }
 		public static void Box(Rect position, Texture image) { Draw("Box", position, NameOf(image)); }
 		public static void DrawTexture(Rect position, Texture image) { Draw("Texture", position, NameOf(image)); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Draw("Texture", position, NameOf(image)); }
