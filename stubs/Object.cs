@@ -60,7 +60,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -68,7 +67,8 @@ namespace UnityEngine
 			Host.objects.Add(this);
 		}
 
-		GameObject(bool unregistered) { }
+		/// <summary>An empty shell that CopyTree fills with copied components and registers.</summary>
+		GameObject(bool shell) { }
 
 		public Transform transform { get { return (Transform)components[0]; } }
 		public bool activeSelf { get { return activeFlag; } }
