@@ -87,9 +87,10 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float minDistance = 1f;
 
-		public void Play() { Host.Sounds.Add(clip == null ? "(no clip)" : clip.name); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { Host.Sounds.Add(clip == null ? "(no clip)" : clip.name); }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Host.Sounds.Add(clip == null ? "(no clip)" : clip.name); }
+		public void Play() { Record(clip); }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { Record(clip); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Record(clip); }
+		static void Record(AudioClip clip) { Host.Sounds.Add(clip == null ? "(no clip)" : clip.name); }
 	}
 
 	public static class AudioListener

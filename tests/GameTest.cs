@@ -10,9 +10,10 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
-	protected const float SW = 1280, SH = 720;
+	protected GameTest() { Fresh(); }
 
-	protected GameTest()
+	/// <summary>Starts over: a new engine, the example's scenes and a new run's statics.</summary>
+	protected static void Fresh()
 	{
 		Host.Reset();
 		Scenes.Register();

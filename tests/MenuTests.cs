@@ -100,7 +100,7 @@ public class MenuTests : GameTest
 		Press(281.6f, 345.6f, 230.4f, 72);
 		Assert.True(Host.QuitRequested);
 
-		Host.Reset();
+		Fresh();
 		SmallMenu();
 		Host.KeyDown(KeyCode.Escape);
 		Assert.True(Drew("texQuit"));
@@ -130,7 +130,6 @@ public class MenuTests : GameTest
 	[Fact]
 	public void MenuTogglesMusicPlaysLevelTwoAndOpensMoreApps()
 	{
-		Scenes.Register();
 		PlayerPrefs.SetString("SoundOn", "nonsense");
 		SmallMenu();
 		Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));

@@ -109,8 +109,7 @@ public class PlayerRotationTests : GameTest
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity.hideInMobi", Host.AndroidCalls);
 
-		Host.Reset();
-		Scenes.Register();
+		Fresh();
 		PlayerRotation again = Build();
 		PlayerProperties.playerHealth = 0;
 		Host.Step(2);

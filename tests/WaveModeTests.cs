@@ -99,7 +99,6 @@ public class WaveModeTests : GameTest
 	[Fact]
 	public void PauseResumesWithAnAdmobAdAndItsOtherButtonsAndGameOverLoadLevels()
 	{
-		Scenes.Register();
 		Host.KeyDown(KeyCode.Escape);
 		Assert.True(PlayerFire.isPause);
 		Host.Step();
@@ -113,15 +112,13 @@ public class WaveModeTests : GameTest
 		Press(524.8f, 324, 216, 72);
 		Assert.Equal(2, Application.loadedLevel);
 
-		Host.Reset();
-		Scenes.Register();
+		Fresh();
 		Build();
 		PressDrawn("texPause");
 		Press(844.8f, 324, 216, 72);
 		Assert.Equal(1, Application.loadedLevel);
 
-		Host.Reset();
-		Scenes.Register();
+		Fresh();
 		Build();
 		PlayerProperties.playerHealth = 0;
 		Host.Step();
