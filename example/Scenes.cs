@@ -72,7 +72,7 @@ public static class Scenes
 		bullet shell = rocket.AddComponent<bullet>();
 		shell.ShellModel = Make("Shell", new Vector3(0, 1, 1.5f), rocket).transform;
 		shell.prefebTankExplosion = shell.prefabTankFire = shell.prefabWallFire = effect;
-		shell.prefabWallExplosion = shell.prefabWallExplosion1 = effect;
+		shell.prefabWallExplosion = shell.prefabWallExplosion1 = shell.bloodEffect = effect;
 		shell.explosionSound = new AudioClip("explosionSound", 2);
 
 		fire.SPlayerProperties = properties;

@@ -268,15 +268,15 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void LevelOneClearsOnceItsEnemiesAreDeadAndRocketsHitThreeBoats()
+	public void LevelOneClearsOnceARocketAndTheGunKillItsSoldiersAndRocketsHitThreeBoats()
 	{
 		PlayerFire1 fire = LoadLevel(1);
-		Fire();
-		Host.Wait(0.2f);
-		Fire();
-		Host.Wait(1.4f);
 		PressDrawn("2");
-		foreach (float x in new[] { 0f, -6f, 6f })
+		Host.Wait(0.5f);
+		Fire();
+		Host.Wait(2);
+		Assert.Single(Soldiers(fire));
+		foreach (float x in new[] { 0.8f, -6f, 6f }) // the first rocket still lies on the centre line
 		{
 			MoveTo(x, 0);
 			Host.Wait(1.1f);

@@ -522,7 +522,7 @@ public class PlayerFire1 : MonoBehaviour
             if (GUI.Button(new Rect(SW * 0.04f, SH * 0.54f, SW * 0.99f, SH * 0.11f), "", guiSkin.customStyles[1]))
             {
 
-                Application.LoadLevel(3);
+                Application.LoadLevel(4);
                 Time.timeScale = 1;
             }
             if (GUI.Button(new Rect(SW * 0.04f, SH * 0.41f, SW * 0.99f, SH * 0.11f), "", guiSkin.customStyles[2]))
