@@ -61,7 +61,7 @@ public class WaveModeTests : GameTest
 	}
 
 	[Fact]
-	public void AKillScoresTenAndTheBestScoreIsSavedAtDeath()
+	public void AKillScoresTenAndAHigherScoreIsSavedAsTheBestAtDeath()
 	{
 		Kill();
 		Host.Step();
@@ -74,6 +74,15 @@ public class WaveModeTests : GameTest
 		Assert.True(Drew("Best   : 10"));
 		Assert.False(fire.fpcScript.enabled);
 		Assert.False(fire.radarScript.enabled);
+
+		Fresh();
+		PlayerPrefs.SetInt("bestScore", 40);
+		Build();
+		Kill();
+		PlayerProperties.playerHealth = 0;
+		Host.Step(2);
+		Assert.Equal(40, PlayerPrefs.GetInt("bestScore"));
+		Assert.True(Drew("Best   : 40"));
 		NoErrors();
 	}
 

@@ -212,6 +212,7 @@ public void Start() {
 	counterRL = 8;
 	mapActive = 1;
 correctWallHit=false;
+	bestScore = PlayerPrefs.GetInt("bestScore");
 
 	Invoke("ForBirdsAudio", 1);
 	Invoke("ForCrowAudio",20);
