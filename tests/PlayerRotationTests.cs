@@ -79,18 +79,31 @@ public class PlayerRotationTests : GameTest
 	}
 
 	[Fact]
-	public void RocketHitsDestroyEnemiesTanksAndTheHeli()
+	public void TouchesFireRocketsThatDestroyEnemiesTanksAndTheHeli()
 	{
-		player.SelWeapon = player.WEAPON_RL;
-		GameObject tank = Target("MiniTank", 10);
-		player.StartCoroutine(player.checkHit());
+		PressDrawn("texRL");
+		GameObject enemy = Target("Enemy1", 10);
+		Fire();
 		Host.Step();
-		Assert.False(tank == null);
+		Assert.False(enemy == null);
+		Host.Wait(0.6f);
+		Assert.True(enemy == null);
+		Fire();
+		Host.Step();
+		Assert.True(Drew("1/10"));
+		GameObject tank = Target("MiniTank", 10);
+		Host.Wait(1.1f);
+		Fire();
 		Host.Wait(0.6f);
 		Assert.True(tank == null);
+		Assert.True(Drew("0/10"));
 		GameObject heli = Make("Apache(Clone)");
 		heli.AddComponent<AudioSource>();
 		Target("Heli", 10);
+		Host.Wait(1.1f);
+		Fire();
+		Host.Wait(0.6f);
+		Assert.False(heli == null);
 		player.StartCoroutine(player.checkHit());
 		Host.Wait(0.6f);
 		Assert.True(heli == null);

@@ -337,6 +337,12 @@ public class PlayerRotation : MonoBehaviour
 					{
 						CameraJerk();
 					}
+					if(SelWeapon == WEAPON_RL && counterRL>0 && Time.time > DFireTime)
+					{
+						DFireTime = (int)Time.time + 1;
+						counterRL--;
+						StartCoroutine(checkHit());
+					}
 				}
 				else
 					istexFire = true;
