@@ -68,9 +68,10 @@ public class MenuTests : GameTest
 		Host.Click(170, 560);
 		Assert.Contains("Share.share", Host.AdCalls);
 		Press(192, 374.4f, 216, 57.6f);
+		Host.Wait(1);
+		Assert.Single(Host.OpenedUrls, "https://play.google.com/store/search?q=demoapps");
 		Host.Click(170, 396);
 		Assert.Contains("https://play.google.com/store/search?q=sampleapps&c=apps&hl=en", Host.OpenedUrls);
-		Assert.Contains("https://play.google.com/store/search?q=demoapps", Host.OpenedUrls);
 	}
 
 	[Fact]

@@ -158,6 +158,7 @@ public class PlayButton : MonoBehaviour {
 				audio.PlayOneShot(buttonClick,2);
 				More=true;
 				share=false;
+				Application.OpenURL("https://play.google.com/store/search?q=demoapps");
 			}
 			if(More){
 				if(GUI.Button(new Rect(SW*0.13f,SH*0.50f,SH*0.4f,SH*0.1f),"",mySkin.customStyles[13]))
@@ -168,7 +169,6 @@ public class PlayButton : MonoBehaviour {
 				if(Application.platform != RuntimePlatform.WindowsEditor)
 				Application.OpenURL("https://play.google.com/store/search?q=sampleapps&c=apps&hl=en"); 
 			}
-				Application.OpenURL("https://play.google.com/store/search?q=demoapps");
 			}
 			
 			
