@@ -42,13 +42,13 @@ public class SmallPartTests : GameTest
 	{
 		Make("Ads").AddComponent<adshowmenu>();
 		PlayerPrefs.SetInt("HideBanner", 1);
-		Host.Step();
+		Host.Step(3);
 		Assert.Equal(0, PlayerPrefs.GetInt("HideBanner"));
 		Assert.Contains("BannerView.Show", Host.AdCalls);
-		int live = Host.LiveBanners;
+		Assert.Equal(1, Host.LiveBanners);
 		PlayerPrefs.SetInt("HideBanner", 1);
 		Host.Step();
-		Assert.Equal(live - 1, Host.LiveBanners);
+		Assert.Equal(0, Host.LiveBanners);
 		Assert.Equal("BannerView.Destroy", Host.AdCalls.Last());
 	}
 

@@ -11,6 +11,7 @@ public class adshowmenu : MonoBehaviour {
 
         // Each load of this scene starts with the banner showing.
         PlayerPrefs.SetInt("HideBanner", 0);
+        RequestBanner();
 
     }
 
@@ -27,9 +28,8 @@ public class adshowmenu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
       
-        // While HideBanner stays 0, a new banner is built, loaded and shown on every frame.
+        // While HideBanner stays 0, the banner built in Start is shown on every frame.
         if(PlayerPrefs.GetInt("HideBanner")==0){
-          RequestBanner();
           banner.Show();
         }
 
