@@ -16,6 +16,13 @@ public class EnemyTests : GameTest
 		Assert.True(soldier.transform.position.z < 5);
 		Assert.True(soldier.animation.IsPlaying("attack"));
 		Assert.True(MIniTanksBulletCollision.isDrawBloodTexture);
+		soldier.animation.Play("Daying_on_back");
+		soldier.animation["Daying_on_back"].wrapMode = WrapMode.ClampForever;
+		Host.Wait(0.5f);
+		float health = PlayerProperties.playerHealth;
+		Host.Wait(3);
+		Assert.Equal(health, PlayerProperties.playerHealth);
+		Assert.False(soldier.animation.IsPlaying("attack"));
 		NoErrors();
 	}
 

@@ -142,21 +142,33 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void TheSharedHitCounterResetsByTheKindOfEnemyKilled()
+	public void EachEnemyNeedsTwoHitsOfItsOwnWhateverWasHitBefore()
 	{
 		PlayerFire1 fire = LoadLevel(1);
-		Fire();
-		Host.Wait(0.2f);
-		Fire();
-		Assert.Equal(1, fire.enemyPower);
+		GameObject rocketTarget = Make("RocketTarget", new Vector3(0, 1, 5), "Rocket1");
+		Box(rocketTarget, 1);
+		rocketTarget.AddComponent<Animation>();
+		GameObject soldier = Soldiers(fire)[0];
 		GameObject gunner = Soldiers(fire)[1];
 		gunner.tag = "StaticEnemyGun";
 		gunner.GetComponent<EnemyScriptActiveDeactive>().enabled = false;
 		gunner.GetComponent<PatrolBehavior>().enabled = false;
-		Host.Wait(1.4f);
-		MoveTo(0, 40);
 		foreach (GameObject boat in GameObject.FindGameObjectsWithTag("Boats")) boat.SetActive(false);
-		Host.Step();
+		Fire();
+		Host.Wait(0.2f);
+		Fire();
+		Assert.Equal(0, fire.enemyPower);
+		Host.Wait(0.2f);
+		Fire();
+		soldier.SetActive(false);
+		Host.Wait(0.2f);
+		Fire();
+		Assert.True(gunner.GetComponent<CapsuleCollider>().enabled);
+		soldier.SetActive(true);
+		Host.Wait(0.2f);
+		Fire();
+		Assert.False(soldier.GetComponent<CapsuleCollider>().enabled);
+		Host.Wait(0.2f);
 		Fire();
 		Assert.False(gunner.GetComponent<CapsuleCollider>().enabled);
 		Assert.Equal(2, fire.enemyPower);
@@ -217,6 +229,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void PauseFreezesTimeAsksForAnAdAndEachButtonWorks()
 	{
+		PlayerPrefs.SetString("SoundOn", "False");
 		PlayerFire1 fire = LoadLevel(1);
 		PressDrawn("pause 1");
 		Assert.True(PlayerFire1.isPause);
@@ -230,6 +243,7 @@ public class LevelTests : GameTest
 		Press(51.2f, 388.8f, 1267.2f, 79.2f);
 		Assert.False(PlayerFire1.isPause);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0f, AudioListener.volume);
 		Host.Step();
 		Assert.True(fire.fpcScript.enabled);
 

@@ -44,13 +44,20 @@ public class PlayerRotationTests : GameTest
 	public void TtKillsEnemy1InTwoHitsAndRestartHidesTheAdAndLoadsLevelOne()
 	{
 		GameObject enemy = Target("Enemy1", 10);
+		GameObject other = Target("Enemy1", 12);
 		Fire();
 		Assert.Equal(1, player.enemyPower);
 		Assert.True(enemy.animation.IsPlaying("StandingGetHit"));
+		enemy.SetActive(false);
 		Host.Wait(0.4f);
 		Fire();
+		Host.Step();
+		Assert.False(other == null);
+		enemy.SetActive(true);
+		Host.Wait(0.7f);
+		Fire();
 		Assert.Equal(2, player.enemyPower);
-		Assert.Equal(6, player.DplayerGunBurst);
+		Assert.Equal(5, player.DplayerGunBurst);
 		Host.Step();
 		Assert.True(enemy == null);
 		Assert.NotNull(GameObject.Find("Effect(Clone)"));
@@ -74,8 +81,10 @@ public class PlayerRotationTests : GameTest
 		PlayerProperties.playerHealth = 300;
 		Host.Wait(0.4f);
 		Fire();
-		Assert.Equal(1000f, PlayerProperties.playerHealth);
+		Assert.Equal(999.9999f, PlayerProperties.playerHealth);
 		Assert.False(health.activeSelf);
+		Host.Step();
+		Assert.Equal(999.9999f / 1000 * 239 / 1.23f, Drawn("clockFG").Rect.width, 2);
 	}
 
 	[Fact]
@@ -112,11 +121,18 @@ public class PlayerRotationTests : GameTest
 	[Fact]
 	public void PauseResumesAndGameOverRestartsOrGoesToTheMenu()
 	{
+		PlayerPrefs.SetString("SoundOn", "True");
+		AudioSource rotor = Make("Apache(Clone)").AddComponent<AudioSource>();
+		rotor.enabled = false;
+		Host.Step();
+		Assert.True(rotor.enabled);
 		PressDrawn("texPause");
 		Assert.True(player.isPause);
+		Assert.False(rotor.enabled);
 		PressDrawn("texResume");
 		Assert.False(player.isPause);
 		Host.Step();
+		Assert.True(rotor.enabled);
 		PressDrawn("texPause");
 		PressDrawn("texMenu");
 		Assert.Equal(0, Application.loadedLevel);

@@ -51,15 +51,16 @@ public class ProjectileTests : GameTest
 	}
 
 	[Fact]
-	public void RocketTakesTwoHundredFromThePlayerAndExplodesOnTerrain()
+	public void RocketTakesTwoHundredFromThePlayerAndExplodesOnTerrainOrUntagged()
 	{
 		PlayerPrefs.SetString("SoundOn", "True");
 		Target("Player", new Vector3(0, 1, 10));
 		Target("Terrain", new Vector3(0, 1, -10));
+		Target("Untagged", new Vector3(10, 1, 0));
 		GameObject effect = Effect();
-		RocketFire[] rockets = new[] { 100f, -100f }.Select(v =>
+		RocketFire[] rockets = new[] { new Vector3(0, 0, 100), new Vector3(0, 0, -100), new Vector3(100, 0, 0) }.Select(v =>
 		{
-			GameObject shot = Shot(new Vector3(0, 1, 0), new Vector3(0, 0, v));
+			GameObject shot = Shot(new Vector3(0, 1, 0), v);
 			RocketFire rocket = shot.AddComponent<RocketFire>();
 			rocket.bullet = Make("Model").transform;
 			rocket.prefebExplosion = effect;
@@ -69,7 +70,7 @@ public class ProjectileTests : GameTest
 		Host.Wait(0.2f);
 		Assert.Equal(800f, PlayerProperties.playerHealth);
 		Assert.All(rockets, r => Assert.False(r.bullet.gameObject.activeSelf));
-		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == "Explosion(Clone)"));
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == "Explosion(Clone)"));
 		Assert.Single(Host.Sounds, "rocketSound");
 		Host.Wait(3);
 		Assert.Null(GameObject.Find("Explosion(Clone)"));

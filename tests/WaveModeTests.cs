@@ -44,13 +44,18 @@ public class WaveModeTests : GameTest
 	static GameObject Wave(int index)
 	{
 		GameObject wave = Make("Wave" + index);
-		GameObject enemy = Make("Enemy", new Vector3(0, 0, 10 + index), "StaticEnemyRifle");
-		enemy.transform.parent = wave.transform;
+		Enemy(10 + index).transform.parent = wave.transform;
+		wave.SetActive(index == 0);
+		return wave;
+	}
+
+	static GameObject Enemy(float z)
+	{
+		GameObject enemy = Make("Enemy", new Vector3(0, 0, z), "StaticEnemyRifle");
 		enemy.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
 		enemy.AddComponent<Rigidbody>().useGravity = false;
 		enemy.AddComponent<Animation>();
-		wave.SetActive(index == 0);
-		return wave;
+		return enemy;
 	}
 
 	void Kill()
@@ -63,10 +68,22 @@ public class WaveModeTests : GameTest
 	[Fact]
 	public void AKillScoresTenAndAHigherScoreIsSavedAsTheBestAtDeath()
 	{
-		Kill();
+		GameObject enemy = GameObject.FindWithTag("StaticEnemyRifle");
+		GameObject other = Enemy(8);
+		Box(Make("Ground", new Vector3(0, -20.5f, 0)), 40);
+		other.transform.position = new Vector3(5, 0, 8);
+		Host.KeyDown(KeyCode.Z);
+		other.transform.position = new Vector3(0, 0, 8);
+		Host.Wait(0.2f);
+		Host.KeyDown(KeyCode.Z);
+		Assert.True(other.GetComponent<CapsuleCollider>().enabled);
+		other.transform.position = new Vector3(5, 0, 8);
+		Host.Wait(0.2f);
+		Host.KeyDown(KeyCode.Z);
 		Host.Step();
+		Assert.False(enemy.GetComponent<CapsuleCollider>().enabled);
 		Assert.True(Drew("Score : 10"));
-		Assert.Equal(28, fire.playerGunBurst);
+		Assert.Equal(27, fire.playerGunBurst);
 		PlayerProperties.playerHealth = 0;
 		Host.Step();
 		Assert.Equal(10, PlayerPrefs.GetInt("bestScore"));
@@ -108,13 +125,17 @@ public class WaveModeTests : GameTest
 	[Fact]
 	public void PauseResumesWithAnAdmobAdAndItsOtherButtonsAndGameOverLoadLevels()
 	{
+		Fresh();
+		PlayerPrefs.SetString("SoundOn", "False");
+		PlayerFire quiet = Build();
 		Host.KeyDown(KeyCode.Escape);
 		Assert.True(PlayerFire.isPause);
 		Host.Step();
 		Assert.True(Drew("paused"));
-		Assert.False(fire.fpcScript.enabled);
+		Assert.False(quiet.fpcScript.enabled);
 		Press(204.8f, 324, 216, 72);
 		Assert.False(PlayerFire.isPause);
+		Assert.Equal(0f, AudioListener.volume);
 		Assert.Contains("Share.DisplayAdmob", Host.AdCalls);
 		Host.Step();
 		PressDrawn("texPause");

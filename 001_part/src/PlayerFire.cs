@@ -60,6 +60,8 @@ public float speed = 0.8f;
 
 
 public int enemyPower = 2;
+// Hits still needed by each enemy shot so far; checkHit loads and stores enemyPower here.
+Hashtable enemyPowers = new Hashtable();
 
 public int playerGunBurst = 30;
 public int DplayerGunBurst = 8;
@@ -221,9 +223,9 @@ correctWallHit=false;
 	pluginClassP = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 	jObjectP = pluginClassP.GetStatic<AndroidJavaObject>("currentActivity");
 	// Tested against Input.mousePosition, whose origin is bottom-left, while the fire texture is
-	// drawn in GUI space from the top. At 1920x1080 this gives x 1664, y 108 from the bottom, size
+	// drawn in GUI space from the top. At 1920x1080 this gives x 1664, y 91 from the bottom, size
 	// 233. That matches the texture drawn at SH*0.7 from the top.
-	rectFire = new Rect(SW - SH*0.237f, SH - SH*0.9f, SH*0.216f, SH*0.216f);
+	rectFire = new Rect(SW - SH*0.237f, SH - SH*0.916f, SH*0.216f, SH*0.216f);
 	SPlayerProperties.loadPlayerProperties();
 	// Must run before clockFG.width is read below.
 	loadResources();
@@ -527,7 +529,8 @@ if(SniperEnemyAI.enemiesStop){
 }
 
 /// <summary>
-/// Pausing set the listener volume to 0, so each button sets it back to 1 before leaving.
+/// Pausing set the listener volume to 0; each button sets it back to 1, resume and menu only while
+/// sound is on.
 /// </summary>
 public void DrawPauseDialog() {
 	fpcScript.enabled=false;
@@ -546,6 +549,7 @@ public void DrawPauseDialog() {
 
 			GUI.DrawTexture(new Rect(SH*0.525f, SH*0.15f, SH*0.65f, SH*0.2f), pause);
 	if(GUI.Button(new Rect(SW*0.16f, SH*0.45f, SH*0.3f, SH*0.1f),"",guiSkin.customStyles[0])){
+	if(PlayerPrefs.GetString("SoundOn")=="True")
 		AudioListener.volume=1;
 	if(PlayerPrefs.GetString("SoundOn")=="True")	
 	{audio.PlayOneShot(buttonClick, 2);}
@@ -868,6 +872,7 @@ public void checkHit() {
 		if(SelWeapon == WEAPON_TT || SelWeapon == WEAPON_GUN) {
 			Debug.DrawLine(transform.position, hit.point, Color.red);
             print( hit.collider.tag);
+		    enemyPower = enemyPowers.ContainsKey(hit.collider.gameObject) ? (int)enemyPowers[hit.collider.gameObject] : 2;
 		    switch (hit.collider.tag) {
 			  case "StaticEnemyRifle":
 				HitStaticEnemyRifle();
@@ -921,6 +926,7 @@ public void checkHit() {
 			  default :                       
 			   break;
 			}
+			enemyPowers[hit.collider.gameObject] = enemyPower;
 		} 
 		if(SelWeapon == WEAPON_RL) {
 			Debug.DrawLine(transform.position, hit.point, Color.red);

@@ -69,6 +69,8 @@ public class PlayerFire1 : MonoBehaviour
     public object StateSlotY, StateSlotX;
     public float speed = 0.8f;
     public int enemyPower = 2;
+    // Hits still needed by each enemy shot so far; checkHit loads and stores enemyPower here.
+    Hashtable enemyPowers = new Hashtable();
     public int playerGunBurst = 30;
     public int DplayerGunBurst = 8;
     public int rlGunBurst = 1;
@@ -245,9 +247,9 @@ public class PlayerFire1 : MonoBehaviour
         Invoke("ForWindCrossingAudio", 9);
 
         // Input.mousePosition and touch positions measure y from the bottom of the screen, so this
-        // rect is in those coordinates. On a 1920x1080 screen it is x=1664, y=108, and 233 px
+        // rect is in those coordinates. On a 1920x1080 screen it is x=1664, y=91, and 233 px
         // square.
-        rectFire = new Rect(SW - SH * 0.237f, SH - SH * 0.9f, SH * 0.216f, SH * 0.216f);
+        rectFire = new Rect(SW - SH * 0.237f, SH - SH * 0.916f, SH * 0.216f, SH * 0.216f);
 
         SPlayerProperties.loadPlayerProperties();
         loadResources();
@@ -753,7 +755,8 @@ public class PlayerFire1 : MonoBehaviour
 
         if (GUI.Button(new Rect(SW * 0.04f, SH * 0.54f, SW * 0.99f, SH * 0.11f), "", guiSkin.customStyles[8]))
         {
-            AudioListener.volume = 1;
+            if (PlayerPrefs.GetString("SoundOn") == "True")
+                AudioListener.volume = 1;
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 this.audio.PlayOneShot(buttonClick, 2);
             Time.timeScale = 1;
@@ -1354,6 +1357,7 @@ public class PlayerFire1 : MonoBehaviour
             {
                 Debug.DrawLine(transform.position, hit.point, Color.red);
                 string tag_name = hit.collider.tag;
+                enemyPower = enemyPowers.ContainsKey(hit.collider.gameObject) ? (int)enemyPowers[hit.collider.gameObject] : 2;
                 if (tag_name == "StaticEnemyRifle")
                     HitStaticEnemyRifle();
                 else if (tag_name == "StaticEnemyGun")
@@ -1425,6 +1429,7 @@ public class PlayerFire1 : MonoBehaviour
                                     else
                                         if (tag_name == "Rocket1")
                                             HitStaticEnemyRifleee();
+                enemyPowers[hit.collider.gameObject] = enemyPower;
 
             }
 
@@ -1446,8 +1451,7 @@ public class PlayerFire1 : MonoBehaviour
     {
         GameObject hitEffect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
         Destroy(hitEffect, 0.5f);
-        // enemyPower is one shared counter for whichever enemy is hit, not a value per enemy. A
-        // rocket takes 2 off it in one go.
+        // A rocket takes 2 off enemyPower in one go.
         enemyPower -= 2;
         if (enemyPower == 0)
         {
@@ -1512,8 +1516,6 @@ public class PlayerFire1 : MonoBehaviour
     {
         GameObject hitEffect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
         Destroy(hitEffect, 0.5f);
-        // Damage builds up across different enemies, because the same counter is decremented
-        // whatever was hit.
         enemyPower--;
         if (enemyPower == 0)
         {
@@ -1538,8 +1540,8 @@ public class PlayerFire1 : MonoBehaviour
                 hit.collider.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
                 Destroy(hit.collider.gameObject, 1.3f);
             }
-            // After a rifle-tag kill the counter is reset to 1, so the next target of any type
-            // starts one hit from zero. The other kill paths reset it to 2.
+            // Reset to 1, not 2 as in the other kill paths; checkHit stores it for this dead enemy
+            // only, so no other target is affected.
             enemyPower = 1;
         }
 
@@ -1554,9 +1556,8 @@ public class PlayerFire1 : MonoBehaviour
             hit.collider.enabled = false;
             audio.PlayOneShot(enemyDie1, 2);
             PlayAudioClip(enemyDie2, hit.point, 1f, 15f);
-            // The object is still alive for the rest of this frame, so the death animation calls
-            // below still find it.
-            Destroy(hit.collider.gameObject);
+            // Removed after 2.3 s, as the other 0.5-speed death clips are, so the fall below is seen.
+            Destroy(hit.collider.gameObject, 2.3f);
             hit.collider.gameObject.animation["MRG_Daying_on_belt"].layer = 3;
             hit.collider.animation["MRG_Daying_on_belt"].speed = 0.5f;
             hit.collider.gameObject.animation.Play("MRG_Daying_on_belt");

@@ -11,6 +11,8 @@ public class PlayerRotation : MonoBehaviour
 	[NonSerializedAttribute()]
 	public static float rotationSpeed = 130f;
 	public int enemyPower = 2;
+	// Hits still needed by each Enemy1 shot so far; checkHit loads and stores enemyPower here.
+	Hashtable enemyPowers = new Hashtable();
 	public GameObject prefebFireEffect ;
 	public GameObject prefebMetal ;
 	public GameObject prefebWood ;
@@ -119,9 +121,9 @@ public class PlayerRotation : MonoBehaviour
 		pluginClassP = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		jObjectP = pluginClassP.GetStatic<AndroidJavaObject>("currentActivity");
 		// Touch positions have their origin at the bottom left while GUI rects use the top left,
-		// so y = 0.1 SH here covers about the same band as the fire texture drawn at 0.7 SH. For
-		// SH = 480 the touch area spans 48 to 152 px from the bottom.
-		rectFire = new Rect(SW-SH*0.237f,SH-SH*0.9f,SH*0.216f,SH*0.216f);
+		// so y = 0.084 SH here covers the same band as the fire texture drawn at 0.7 SH. For
+		// SH = 480 the touch area spans 40 to 144 px from the bottom.
+		rectFire = new Rect(SW-SH*0.237f,SH-SH*0.916f,SH*0.216f,SH*0.216f);
 		cameraVec = cameraPos.transform.position ;
 		SPlayerProperties.loadPlayerProperties();
 		// Must run before clockFG.width is read below, or clockFG is still null.
@@ -373,7 +375,7 @@ public class PlayerRotation : MonoBehaviour
 				}
 			
 		}
-		if(GameObject.Find("Apache(Clone)"))
+		if(isPause && GameObject.Find("Apache(Clone)"))
 		{
 			((AudioSource)(GameObject.Find("Apache(Clone)").GetComponent(typeof(AudioSource)))).enabled = false; 
 		}
@@ -471,12 +473,12 @@ public class PlayerRotation : MonoBehaviour
 		
 		if (SelWeapon == WEAPON_GUN||SelWeapon == WEAPON_TT)
 		{
-			// enemyPower is one counter for all Enemy1 targets. The second hit on any of them
-			// destroys the one hit and resets the counter to 2.
+			// Each Enemy1 keeps its own count in enemyPowers. Its second hit destroys it.
 			if (hit.collider.tag == "Enemy1" )
 			{
 				GameObject fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, transform.rotation);
 				Destroy(fireEffect, 0.25f);
+				enemyPower = enemyPowers.ContainsKey(hit.collider.gameObject) ? (int)enemyPowers[hit.collider.gameObject] : 2;
 				enemyPower -- ;
 				hit.collider.gameObject.animation.Play("StandingGetHit");
 				if(enemyPower==0)
@@ -490,6 +492,7 @@ public class PlayerRotation : MonoBehaviour
 					
 					enemyPower = 2 ;
 				}
+				enemyPowers[hit.collider.gameObject] = enemyPower;
 				
 			}
 			else if (hit.collider.tag == "Container")
@@ -504,9 +507,10 @@ public class PlayerRotation : MonoBehaviour
 			else if (hit.collider.tag == "Health")
 			{
 								
-				// Shooting a health object hides it and refills health to the full 1000.
+				// Shooting a health object hides it and refills health to just under 1000, so the
+				// health bar takes the scaled branch in OnGUI.
 				hit.collider.gameObject.SetActive(false);
-				PlayerProperties.playerHealth = 1000;
+				PlayerProperties.playerHealth = 999.9999f;
 				
 			}
 			else if (hit.collider.tag == "Tower" || hit.collider.tag == "HouseObject")

@@ -33,7 +33,7 @@ public class RocketFire : MonoBehaviour {
 			if(PlayerPrefs.GetString("SoundOn")=="True")
 			AudioSource.PlayClipAtPoint(HeliRocketFireSound,transform.position);
 		}
-		else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag == "untagged")
+		else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag == "Untagged")
 		{
 			
 			bullet.gameObject.SetActive(false);

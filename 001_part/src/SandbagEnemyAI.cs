@@ -129,8 +129,9 @@ public class SandbagEnemyAI : MonoBehaviour {
                 // Speed drops to zero in range, so the MovePosition in Attack only turns the enemy
                 // in place.
                 localSpeed = 0;
-if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_back"))
+if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_belt"))
 model.animation.Stop(attackAnim.name);
+                else
                 Attack();
                 this.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
             }
