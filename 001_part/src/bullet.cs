@@ -223,7 +223,8 @@ public class bullet : MonoBehaviour
                 PlayAudioClip(explosionSound, transform.position, 1f);
             GameObject gameObject5 = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion1,
                 new Vector3(transform.position.x, (transform.position.y), transform.position.z),
-                Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z));
+                Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z));
+            UnityEngine.Object.Destroy(gameObject5, 3);
         }
 
         if (collision.gameObject.tag == "BigBoats")
