@@ -33,7 +33,7 @@ public class bullet : MonoBehaviour
     /// </summary>
     public virtual void OnCollisionEnter(Collision collision)
     {
-        GameObject gameObject;
+        GameObject explosion;
         if (collision.gameObject.tag == "Container")
         {
             // Containers are only deactivated, not destroyed, unlike the enemies and vehicles
@@ -42,8 +42,8 @@ public class bullet : MonoBehaviour
             // Only the shell model is hidden. The bullet object and its collider stay in the
             // scene.
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
             // Sound plays only when the saved SoundOn value is exactly "True". A missing key
             // leaves sound off.
             if (PlayerPrefs.GetString("SoundOn") == "True")
@@ -53,8 +53,8 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "Metal")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -62,8 +62,8 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "Concrete")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -71,23 +71,23 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "Dirt")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
 
-        GameObject gameObject3;
+        GameObject wallFire;
         if (collision.gameObject.tag == "Drum1")
         {
             // This hides the drums1 object assigned in the inspector, not the collider that was
             // hit. The Drum2 and Drum3 blocks do the same with their own fields.
             drums1.gameObject.SetActive(false);
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            gameObject3 = (GameObject) UnityEngine.Object.Instantiate(prefabWallFire, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(gameObject3, 10f);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            wallFire = (GameObject) Instantiate(prefabWallFire, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(wallFire, 10f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -96,10 +96,10 @@ public class bullet : MonoBehaviour
         {
             ShellModel.gameObject.SetActive(false);
             drums2.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            gameObject3 = (GameObject) UnityEngine.Object.Instantiate(prefabWallFire, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(gameObject3, 10f);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            wallFire = (GameObject) Instantiate(prefabWallFire, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(wallFire, 10f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -108,24 +108,24 @@ public class bullet : MonoBehaviour
         {
             ShellModel.gameObject.SetActive(false);
             drums3.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            gameObject3 = (GameObject) UnityEngine.Object.Instantiate(prefabWallFire, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(gameObject3, 10f);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            wallFire = (GameObject) Instantiate(prefabWallFire, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(wallFire, 10f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
 
-        GameObject gameObject2;
+        GameObject tankFire;
         if (collision.gameObject.tag == "TankBody")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefebTankExplosion, transform.position, transform.rotation);
-            gameObject2 = (GameObject) UnityEngine.Object.Instantiate(prefabTankFire, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3f);
+            explosion = (GameObject) Instantiate(prefebTankExplosion, transform.position, transform.rotation);
+            tankFire = (GameObject) Instantiate(prefabTankFire, transform.position, transform.rotation);
+            Destroy(explosion, 3f);
             // Fire lasts 10 s against 3 s for the explosion, so the wreck keeps burning after the
             // blast clears.
-            UnityEngine.Object.Destroy(gameObject2, 10f);
+            Destroy(tankFire, 10f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -133,15 +133,15 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "Building")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefebTankExplosion, transform.position,
+            explosion = (GameObject) Instantiate(prefebTankExplosion, transform.position,
                 transform.rotation);
             // The fire is shifted 0.5 units along world -x, so it does not sit exactly on the
             // explosion.
-            gameObject2 =
-                (GameObject) UnityEngine.Object.Instantiate(prefabTankFire,
+            tankFire =
+                (GameObject) Instantiate(prefabTankFire,
                     transform.position - new Vector3(0.5f, 0, 0), transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3f);
-            UnityEngine.Object.Destroy(gameObject2, 10f);
+            Destroy(explosion, 3f);
+            Destroy(tankFire, 10f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -153,27 +153,27 @@ public class bullet : MonoBehaviour
             collision.gameObject.tag == "ParachuteEnemy")
         {
             ShellModel.gameObject.SetActive(false);
-            GameObject gameObject4 =
-                (GameObject) UnityEngine.Object.Instantiate(bloodEffect, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject4, 0.5f);
+            GameObject blood =
+                (GameObject) Instantiate(bloodEffect, transform.position, transform.rotation);
+            Destroy(blood, 0.5f);
             // The enemy is removed, not just deactivated. The blood lasts 0.5 s and the explosion
             // lasts 3 s.
-            UnityEngine.Object.Destroy(collision.gameObject);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefebTankExplosion, transform.position,
+            Destroy(collision.gameObject);
+            explosion = (GameObject) Instantiate(prefebTankExplosion, transform.position,
                 transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3f);
+            Destroy(explosion, 3f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
 
-        // Concrete also matches the block at 51, so a concrete hit spawns both explosion prefabs
+        // Concrete also matches the block above, so a concrete hit spawns both explosion prefabs
         // and plays the explosion sound twice.
         if (collision.gameObject.tag == "Concrete" || collision.gameObject.tag == "Plane")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefebTankExplosion, transform.position,
+            explosion = (GameObject) Instantiate(prefebTankExplosion, transform.position,
                 transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3f);
+            Destroy(explosion, 3f);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -183,8 +183,8 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "Untagged")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -192,9 +192,9 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "heli_enemy123")
         {
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(collision.gameObject);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(collision.gameObject);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -205,9 +205,9 @@ public class bullet : MonoBehaviour
             // goal, Boats to level 1 and BigBoats to level 3.
             PlayerFire1.Level2Objectives = PlayerFire1.Level2Objectives + 1;
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(collision.gameObject);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(collision.gameObject);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -216,24 +216,24 @@ public class bullet : MonoBehaviour
         {
             PlayerFire1.Level1Objectives = PlayerFire1.Level1Objectives + 1;
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(collision.gameObject);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(collision.gameObject);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
-            GameObject gameObject5 = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion1,
-                new Vector3(transform.position.x, (transform.position.y), transform.position.z),
+            GameObject secondExplosion = (GameObject) Instantiate(prefabWallExplosion1,
+                transform.position,
                 Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z));
-            UnityEngine.Object.Destroy(gameObject5, 3);
+            Destroy(secondExplosion, 3);
         }
 
         if (collision.gameObject.tag == "BigBoats")
         {
             PlayerFire1.Level3Objectives = PlayerFire1.Level3Objectives + 1;
             ShellModel.gameObject.SetActive(false);
-            gameObject = (GameObject) UnityEngine.Object.Instantiate(prefabWallExplosion, transform.position, transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 3);
-            UnityEngine.Object.Destroy(collision.gameObject);
+            explosion = (GameObject) Instantiate(prefabWallExplosion, transform.position, transform.rotation);
+            Destroy(explosion, 3);
+            Destroy(collision.gameObject);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 PlayAudioClip(explosionSound, transform.position, 1f);
         }
@@ -246,16 +246,16 @@ public class bullet : MonoBehaviour
     /// </summary>
     public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume)
     {
-        GameObject gameObject = new GameObject("One shot audio");
-        gameObject.transform.position = position;
-        AudioSource audioSource = (AudioSource) gameObject.AddComponent(typeof (AudioSource));
+        GameObject audioObject = new GameObject("One shot audio");
+        audioObject.transform.position = position;
+        AudioSource audioSource = audioObject.AddComponent<AudioSource>();
         audioSource.clip = clip;
         audioSource.volume = volume;
         audioSource.minDistance = 50;
         audioSource.Play();
         audio.PlayOneShot(clip, 2);
         // The temporary object lives for exactly the clip length, so the sound is not cut short.
-        UnityEngine.Object.Destroy(gameObject, clip.length);
+        Destroy(audioObject, clip.length);
         return audioSource;
     }
 }
