@@ -20,7 +20,7 @@ public class MiniTankAI : MonoBehaviour
 
 	public Transform playerForDist;
 
-	private int stopMiniTankFireing;
+	private int stopFiringTime;
 
 	private int countBullets;
 
@@ -45,13 +45,13 @@ public class MiniTankAI : MonoBehaviour
 		// forced to 270 and z to 0. This suits a model whose firing axis is its local Y.
 		Vector3 eulerAngles = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(transform.position - playerPosition), 2f * Time.deltaTime).eulerAngles;
 		eulerAngles.x = 270f;
-		eulerAngles.z = (float)0;
+		eulerAngles.z = 0;
 		transform.rotation = Quaternion.Euler(eulerAngles);
 		// Fires only after the burst cooldown has ended; the value is an int, so the cooldown end
 		// is rounded down to a whole second.
-		if (!(Time.time <= stopMiniTankFireing))
+		if (!(Time.time <= stopFiringTime))
 		{
-			Invoke("BulletFire", (float)0);
+			Invoke("BulletFire", 0);
 		}
 	}
 
@@ -61,7 +61,7 @@ public class MiniTankAI : MonoBehaviour
 		{
 			isMachineFire = true;
 			Transform newBullet = Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform;
-			newBullet.rigidbody.velocity = transform.TransformDirection(new Vector3((float)0, bulletSpeed + 100f, (float)0));
+			newBullet.rigidbody.velocity = transform.TransformDirection(new Vector3(0, bulletSpeed + 100f, 0));
 			Physics.IgnoreCollision(newBullet.collider, collider, true);
 			Destroy(newBullet.gameObject, 2.5f);
 			nextFire = Time.time + fireRate;
@@ -71,7 +71,7 @@ public class MiniTankAI : MonoBehaviour
 			if (countBullets > 14)
 			{
 				countBullets = 0;
-				stopMiniTankFireing = (int)((float)3 + Time.time);
+				stopFiringTime = (int)(3 + Time.time);
 				isMachineFire = false;
 			}
 		}

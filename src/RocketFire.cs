@@ -27,8 +27,8 @@ public class RocketFire : MonoBehaviour {
 			//---------------
 			bullet.gameObject.SetActive(false);
 			// The explosion object is destroyed after 3 seconds.
-			GameObject tempExplotion = (GameObject)Instantiate(prefebExplosion, transform.position,transform.rotation) as GameObject;
-			Destroy(tempExplotion,3f);
+			GameObject explosion = (GameObject)Instantiate(prefebExplosion, transform.position,transform.rotation);
+			Destroy(explosion,3f);
 			// Only player hits play a sound, and only when SoundOn is "True".
 			if(PlayerPrefs.GetString("SoundOn")=="True")
 			AudioSource.PlayClipAtPoint(HeliRocketFireSound,transform.position);
@@ -37,8 +37,8 @@ public class RocketFire : MonoBehaviour {
 		{
 			
 			bullet.gameObject.SetActive(false);
-			GameObject tempExplotion = (GameObject)Instantiate(prefebExplosion, transform.position,transform.rotation) as GameObject;
-			Destroy(tempExplotion,3f);
+			GameObject explosion = (GameObject)Instantiate(prefebExplosion, transform.position,transform.rotation);
+			Destroy(explosion,3f);
 		}
 		
 	}

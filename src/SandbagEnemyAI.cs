@@ -22,7 +22,7 @@ public class SandbagEnemyAI : MonoBehaviour {
     private float nextFire;
     private float fireRate = 0.2f;
     private float bulletSpeed = 10f;
-    private int stopMiniTankFireing;
+    private int stopFiringTime;
     private int countBullets;
     private bool isMachineFire;
     public PlayerRotation SPlayerRotation;
@@ -103,22 +103,22 @@ public class SandbagEnemyAI : MonoBehaviour {
                     model.animation.Stop(attackAnim.name);
                     var pos = this.GetComponent<Rigidbody>().transform.localPosition;
                     // Pins local height to 0, so the chasing enemy stays on one plane.
-                    pos.y = (float)0;
+                    pos.y = 0;
                     this.GetComponent<Rigidbody>().transform.localPosition = pos;
                     localSpeed = tempspeed;
                     isZombieHitPlayer = false;
                     // A turn rate of deltaTime * 9 eases toward the player instead of snapping.
                     // The next line drops pitch and roll.
                     model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
-                    model.eulerAngles = new Vector3(0, model.eulerAngles.y, (float)0);
-                    var velocity = model.TransformDirection((float)0, (float)0, localSpeed);
+                    model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
+                    var velocity = model.TransformDirection(0, 0, localSpeed);
                     // Moves along the model's forward direction at localSpeed units per second.
-                    this.GetComponent<Rigidbody>().MovePosition(new Vector3(this.GetComponent<Rigidbody>().position.x, this.GetComponent<Rigidbody>().position.y, this.GetComponent<Rigidbody>().position.z) + velocity * Time.deltaTime);
+                    this.GetComponent<Rigidbody>().MovePosition(this.GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
                     // The flag makes sure only one ZombieRun call is pending at a time. Attack
                     // clears it.
                     if (!isZombieRun) {
                         isZombieRun = true;
-                        Invoke("ZombieRun", (float).5);
+                        Invoke("ZombieRun", .5f);
                     }
 
                 }
@@ -149,9 +149,9 @@ model.animation.Stop(attackAnim.name);
     }
 
     public virtual void Attack() {
-        // stopMiniTankFireing holds whole seconds, and firing resumes after that time.
-        if (Time.time > stopMiniTankFireing)
-            Invoke("BulletFire", (float)0);
+        // stopFiringTime holds whole seconds, and firing resumes after that time.
+        if (Time.time > stopFiringTime)
+            Invoke("BulletFire", 0);
         // No attack clip and no damage object while a death or hit clip is playing. Firing above
         // still runs.
         if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))
@@ -161,15 +161,15 @@ model.animation.Stop(attackAnim.name);
         // Layer 1 makes the attack clip win over layer 0 clips. Update resets it to -1.
         model.animation[attackAnim.name].layer = 1;
         model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9); // applies the rotation towards player in slow
-        model.eulerAngles = new Vector3(0, model.eulerAngles.y, (float)0);
-        var velocity = model.TransformDirection((float)0, (float)0, localSpeed);
-        this.GetComponent<Rigidbody>().MovePosition(new Vector3(this.GetComponent<Rigidbody>().position.x, this.GetComponent<Rigidbody>().position.y, this.GetComponent<Rigidbody>().position.z) + velocity * Time.deltaTime);
+        model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
+        var velocity = model.TransformDirection(0, 0, localSpeed);
+        this.GetComponent<Rigidbody>().MovePosition(this.GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
         isZombieRun = false;
         // Only one ZombieHitPlayer call is pending at a time, and it clears the flag itself after
         // its one-second delay.
         if (!isZombieHit) {
             isZombieHit = true;
-            Invoke("ZombieHitPlayer", (float)1);
+            Invoke("ZombieHitPlayer", 1);
         }
 
         damageGO.SetActive(true);
@@ -180,9 +180,9 @@ model.animation.Stop(attackAnim.name);
         // one of two clips evenly.
         var attackClip = Random.Range(0, 2);
         if (attackClip == 0)
-            this.GetComponent<AudioSource>().PlayOneShot(zombieAttack1, (float)2);
+            this.GetComponent<AudioSource>().PlayOneShot(zombieAttack1, 2);
         else
-            this.GetComponent<AudioSource>().PlayOneShot(zombieAttack2, (float)2);
+            this.GetComponent<AudioSource>().PlayOneShot(zombieAttack2, 2);
         isZombieHit = false;
     }
 
@@ -190,7 +190,7 @@ model.animation.Stop(attackAnim.name);
     }
 
     public virtual void PlayerHit() {
-        this.GetComponent<AudioSource>().PlayOneShot(playerHit1, (float)2);
+        this.GetComponent<AudioSource>().PlayOneShot(playerHit1, 2);
     }
 
     public virtual void ForDrawingBloodTexture() {
@@ -198,12 +198,12 @@ model.animation.Stop(attackAnim.name);
     }
 
     public virtual void Spark() {
-        GameObject _go = (GameObject)Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
+        GameObject spark = (GameObject)Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
         // The flame object is destroyed almost at once.
-        Destroy(_go, 0.00000007f);
+        Destroy(spark, 0.00000007f);
         print("Spark");
         // Re-invokes itself, so after the first call a spark repeats every 25 seconds.
-        Invoke("Spark", (float)25);
+        Invoke("Spark", 25);
     }
 
     public virtual void BulletFire() {
@@ -215,7 +215,7 @@ model.animation.Stop(attackAnim.name);
         Transform instantiatedProjectile = (Transform)Instantiate(bullet, bulletPosition.position, bulletPosition.rotation);
         // Local velocity (-4, 0, 110) is turned into world space by the enemy's own transform, not
         // by bulletPosition.
-        instantiatedProjectile.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(-4, (float)0, bulletSpeed + 100));
+        instantiatedProjectile.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(-4, 0, bulletSpeed + 100));
 
         // Keeps the bullet from hitting the enemy that fired it.
         Physics.IgnoreCollision(instantiatedProjectile.GetComponent<Collider>(), collider, true);
@@ -228,7 +228,7 @@ model.animation.Stop(attackAnim.name);
         // 12.7, floor(15.7) gives 15, so there is a 2.3 s pause.
         if (countBullets > 14) {
             countBullets = 0;
-            stopMiniTankFireing = Mathf.FloorToInt(3 + Time.time);
+            stopFiringTime = Mathf.FloorToInt(3 + Time.time);
             isMachineFire = false;
         }
     }
