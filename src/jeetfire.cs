@@ -55,11 +55,8 @@ public class jeetfire : MonoBehaviour
         model.animation[attackAnim.name].wrapMode = WrapMode.Once;
         model.animation[IdleAnim.name].wrapMode = WrapMode.Once;
         Component[] componentsInChildren = GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof (Transform));
-        int num = 0;
-        Component[] componentArray = componentsInChildren;
-        int length = componentArray.Length;
-        for (; num < length; num++)
-            if ((((Transform) componentArray[num]).gameObject.name == "Rocket"))
+        for (int num = 0; num < componentsInChildren.Length; num++)
+            if ((((Transform) componentsInChildren[num]).gameObject.name == "Rocket"))
             {
             }
     }
@@ -90,7 +87,7 @@ public class jeetfire : MonoBehaviour
                 // Forward offset in world space, applied per second: at speed 9 and 60 fps this is
                 // 0.15 units per frame.
                 Vector3 vector = model.TransformDirection(0, 0, localSpeed);
-                rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector*Time.deltaTime);
+                rigidbody.MovePosition(rigidbody.position + vector*Time.deltaTime);
                 model.animation.Play(moveAnim.name);
                 print("runnning");
                 // Nothing shown resets isZombieRun, so the footstep plays once.
@@ -182,22 +179,19 @@ public class jeetfire : MonoBehaviour
             // Every Transform under the gun named "Rocket" is handled, not just the first.
             componentsInChildren = GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof (Transform));
             Vector3 vector3;
-            int num = 0;
-            Component[] componentArray = componentsInChildren;
-            int length = componentArray.Length;
-            for (; num < length; num++)
-                if ((((Transform) componentArray[num]).gameObject.name == "Rocket"))
+            for (int num = 0; num < componentsInChildren.Length; num++)
+                if ((((Transform) componentsInChildren[num]).gameObject.name == "Rocket"))
                 {
-                    ((Transform) componentArray[num]).gameObject.active = true;
+                    ((Transform) componentsInChildren[num]).gameObject.active = true;
                     // Physics is added to the template once, before it is cloned, so clones
                     // inherit the Rigidbody.
                     if (!isRigidBodyAdd)
                     {
-                        ((Transform) componentArray[num]).gameObject.AddComponent(typeof (Rigidbody));
-                        ((Transform) componentArray[num]).gameObject.AddComponent(typeof (BoxCollider));
-                        ((Transform) componentArray[num]).gameObject.tag = "Rocket";
-                        ((Transform) componentArray[num]).rigidbody.mass = 2;
-                        ((Transform) componentArray[num]).rigidbody.useGravity = false;
+                        ((Transform) componentsInChildren[num]).gameObject.AddComponent(typeof (Rigidbody));
+                        ((Transform) componentsInChildren[num]).gameObject.AddComponent(typeof (BoxCollider));
+                        ((Transform) componentsInChildren[num]).gameObject.tag = "Rocket";
+                        ((Transform) componentsInChildren[num]).rigidbody.mass = 2;
+                        ((Transform) componentsInChildren[num]).rigidbody.useGravity = false;
                         isRigidBodyAdd = true;
                     }
                     // Nothing shown sets isRocketInstantiate, so a clone is fired on every Anim
@@ -205,7 +199,7 @@ public class jeetfire : MonoBehaviour
                     if (!isRocketInstantiate)
                     {
                         print("Inside rocket instantiate");
-                        rocketObject = ((Transform) componentArray[num]).gameObject;
+                        rocketObject = ((Transform) componentsInChildren[num]).gameObject;
                         // Scaled before cloning so the clone takes this scale.
                         rocketObject.transform.localScale = new Vector3(0.5f, .4f, 0.3f);
                         prefebRL = (GameObject) Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
@@ -228,7 +222,7 @@ public class jeetfire : MonoBehaviour
                         else
                             Destroy(prefebRL.gameObject);
                     }
-                    ((Transform) componentArray[num]).gameObject.transform.localPosition = new Vector3(100, 110.294334f, 120);
+                    ((Transform) componentsInChildren[num]).gameObject.transform.localPosition = new Vector3(100, 110.294334f, 120);
                 }
         }
     }
