@@ -34,7 +34,7 @@ public class FPSWalker : MonoBehaviour
 		moveDirection.y -= gravity * Time.deltaTime;
 
 		// Move the controller
-		CharacterController controller = (CharacterController) this.GetComponent(typeof (CharacterController));
+		CharacterController controller = GetComponent<CharacterController>();
 		CollisionFlags flags = controller.Move(moveDirection * Time.deltaTime);
 		// Read from this step's move and used on the next FixedUpdate.
 		grounded = (((flags) & CollisionFlags.CollidedBelow) != 0);

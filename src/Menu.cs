@@ -67,11 +67,11 @@ public class Menu : MonoBehaviour
 	{
 		// Screen size is read once, at construction, so a later resolution or orientation change
 		// leaves the layout sized for the old screen.
-		SW = (float)Screen.width;
-		SH = (float)Screen.height;
+		SW = Screen.width;
+		SH = Screen.height;
 		// A square sized by screen height, 0.256 × height on each side, placed in the bottom-left
 		// corner; for example, a 720 px tall screen gives a 184.32 px square at y = 535.68.
-		rectTryMe = new Rect((float)0, (float)Screen.height - (float)Screen.height * 0.256f, (float)Screen.height * 0.256f, (float)Screen.height * 0.256f);
+		rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
 		istexTryMe = true;
 	}
 
@@ -119,14 +119,14 @@ public class Menu : MonoBehaviour
 		}
 		if (PlayerPrefs.GetString("MusicOn") == "False")
 		{
-			AudioListener.volume = (float)0;
+			AudioListener.volume = 0;
 		}
 	}
 
 	public virtual void OnGUI()
 	{
 		GUI.skin = mySkin;
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), texMenu);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texMenu);
 		if (!isQuit)
 		{
 			if (PlayerPrefs.GetString("MusicOn") == "True")
@@ -163,7 +163,7 @@ public class Menu : MonoBehaviour
 			{
 				if (PlayerPrefs.GetString("SoundOn") == "True")
 				{
-					audio.PlayOneShot(buttonClick, (float)2);
+					audio.PlayOneShot(buttonClick, 2);
 				}
 				// The coroutine only starts the loading spinner; the level load on the next line
 				// starts in the same frame.
@@ -174,7 +174,7 @@ public class Menu : MonoBehaviour
 			{
 				if (PlayerPrefs.GetString("SoundOn") == "True")
 				{
-					audio.PlayOneShot(buttonClick, (float)2);
+					audio.PlayOneShot(buttonClick, 2);
 				}
 				// The store link is skipped in the Windows editor, so no browser opens while
 				// testing on the desktop.
@@ -185,14 +185,14 @@ public class Menu : MonoBehaviour
 			}
 			if (GUI.Button(new Rect(SW * 0.04f, SH * 0.73f, SH * 0.15f, SH * 0.196f), texShare, mySkin.customStyles[0]) && PlayerPrefs.GetString("SoundOn") == "True")
 			{
-				audio.PlayOneShot(buttonClick, (float)2);
+				audio.PlayOneShot(buttonClick, 2);
 			}
 		}
 		else
 		{
 			// The background is drawn over the menu so the quit dialog sits on top. The two
 			// transparent buttons match the yes and no areas painted on texQuit.
-			GUI.DrawTexture(new Rect((float)0, (float)0, SW, SH), texBG);
+			GUI.DrawTexture(new Rect(0, 0, SW, SH), texBG);
 			GUI.DrawTexture(new Rect(SW * 0.25f, SH * 0.3f, SW * 0.5f, SH * 0.421f), texQuit);
 			if (GUI.Button(new Rect(SW * 0.26f, SH * 0.3f + SH * 0.28f, SH * 0.25f, SH * 0.13f), string.Empty, mySkin.customStyles[0]))
 			{
@@ -228,6 +228,6 @@ public class Menu : MonoBehaviour
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
-		yield return new WaitForSeconds((float)0);
+		yield return new WaitForSeconds(0);
 	}
 }

@@ -31,11 +31,11 @@ public class SelfDamageView : MonoBehaviour
 	// damage effect 
 	public virtual void Damage ()
 	{
-		if( ((MouseLook)(gameObject.GetComponent(typeof(MouseLook)))) )
+		if( gameObject.GetComponent<MouseLook>() )
 		{
 			
 			
-			((MouseLook)(gameObject.GetComponent(typeof(MouseLook)))).Stun(10);
+			gameObject.GetComponent<MouseLook>().Stun(10);
 		}
 		hitalpha = 1;
 	}
@@ -45,8 +45,8 @@ public class SelfDamageView : MonoBehaviour
 	{
 		// The overlay is laid out in an 800 by 480 space and scaled to the screen; a 1600 by 960
 		// screen gives a scale of 2 on both axes.
-		float scale_x = ((float)Screen.width) / native_width ;
-		float scale_y =((float)Screen.height) / native_height ;
+		float scale_x = Screen.width / native_width ;
+		float scale_y = Screen.height / native_height ;
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (scale_x, scale_y, 1));
 		
 		

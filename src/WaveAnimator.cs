@@ -18,7 +18,7 @@ public class WaveAnimator: MonoBehaviour
 		wad.x += Time.deltaTime*0.1F * waveSpeed*Random.value;
 		wad.y -= Time.deltaTime*0.1F * waveSpeed*Random.value;
 		
-		renderer.material.SetVector ("_WaveAndDistance", new Vector4(wad.x, wad.y, wad.z,wad.w));
+		renderer.material.SetVector ("_WaveAndDistance", wad);
 		
 	}
 	
