@@ -118,21 +118,21 @@ public class PlayerProperties : MonoBehaviour
 		// stores 2 but leaves both gun objects as they are.
 		if(PlayerPrefs.GetInt("SelectedGun")==1)
 		{
-			SPlayerRotation.SelWeapon=1;
+			SPlayerRotation.SelWeapon=SPlayerRotation.WEAPON_TT;
 			GunTT.SetActive(true);
 			GunMachine.SetActive(false);
 		}
 		
 		else if(PlayerPrefs.GetInt("SelectedGun")==2)
 		{
-			SPlayerRotation.SelWeapon=2;
+			SPlayerRotation.SelWeapon=SPlayerRotation.WEAPON_GUN;
 			GunMachine.SetActive(true);
 			GunTT.SetActive(false);
 		}
 		
 		else
 		{
-			SPlayerRotation.SelWeapon=2;
+			SPlayerRotation.SelWeapon=SPlayerRotation.WEAPON_GUN;
 			PlayerPrefs.SetInt("SelectedGun",2);
 			PlayerPrefs.Save();
 		}
