@@ -164,7 +164,7 @@ public Texture bloodTex;
 
 public float clockFGMaxWidth;
 public float currentHealth;      
-private object startTime;      
+private float startTime;      
 private int btnHealthX;
 private int btnHealthY;
 private int btnHealthWidth;
@@ -957,8 +957,8 @@ public void CheckpointClear() {
 /// Two body hits take enemyPower from 2 to 0. It is reset to 2 after each kill.
 /// </summary>
 public void HitStaticEnemyRifle() {
-	GameObject prefebHit = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-	Destroy(prefebHit, 0.5f);
+	GameObject hitEffect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
+	Destroy(hitEffect, 0.5f);
 	enemyPower--;
 	
 			
@@ -968,8 +968,8 @@ public void HitStaticEnemyRifle() {
 		score +=10;
 		
 		// The int overload excludes the upper bound, so this returns 0 or 1.
-		int x = Random.Range(0, 2);
-              if(x == 1){
+		int deathAnimation = Random.Range(0, 2);
+              if(deathAnimation == 1){
 			  PlayAudioClip(enemyDie1, hit.point,1,15);
 						
                     hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -997,8 +997,8 @@ public void HitStaticEnemyRifle() {
 }
 
 public void HitStaticEnemyGun() {
-	GameObject prefebHit = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-	Destroy(prefebHit, 0.5f);
+	GameObject hitEffect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
+	Destroy(hitEffect, 0.5f);
 	enemyPower--;
 	if(enemyPower == 0) {
 		hit.collider.enabled = false;
@@ -1006,8 +1006,8 @@ public void HitStaticEnemyGun() {
 
 		score +=10;
 		
-		int i = Random.Range(0, 2);
-              if(i == 1){
+		int deathAnimation = Random.Range(0, 2);
+              if(deathAnimation == 1){
 					 PlayAudioClip(enemyDie1, hit.point,1,15);
 						
                     hit.collider.gameObject.animation["MG_Die_on_back"].layer = 3;
@@ -1037,8 +1037,8 @@ public void HitStaticEnemyGun() {
 }
 
 public void HitSniperLyingEnemy() {
-	GameObject prefebHit = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-	Destroy(prefebHit, 0.5f);
+	GameObject hitEffect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
+	Destroy(hitEffect, 0.5f);
 	enemyPower--;
 	if(enemyPower == 0) {
 		hit.collider.enabled = false; 
@@ -1061,8 +1061,8 @@ public void HitSniperLyingEnemy() {
 }
 
 public void HitSniperEnemy() {
-	GameObject prefebHit = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-	Destroy(prefebHit, 0.5f);
+	GameObject hitEffect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
+	Destroy(hitEffect, 0.5f);
 	enemyPower--;
 	if(enemyPower == 0) {
 		hit.collider.enabled = false;
@@ -1084,8 +1084,8 @@ public void HitTank() {
 	
 }
 public void BuildingFire() {
-	GameObject prefabSmoke1 = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position,hit.collider.transform.rotation);
-	GameObject prefabSmocke = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position,hit.collider.transform.rotation);
+	Instantiate(prefabBuildingSmoke, hit.collider.transform.position,hit.collider.transform.rotation);
+	Instantiate(prefabBuildingFire, hit.collider.transform.position,hit.collider.transform.rotation);
 }
 
 /// <summary>
@@ -1133,7 +1133,7 @@ public AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume,
 	// Set the temporary game object's starting position
   audioObject.transform.position = position;
 	// Create the AudioSource
-	AudioSource source = (AudioSource)audioObject.AddComponent(typeof(AudioSource));
+	AudioSource source = audioObject.AddComponent<AudioSource>();
 	source.clip = clip;
 	source.volume = volume;
 	source.minDistance = distance;

@@ -182,7 +182,7 @@ public class PlayerFire1 : MonoBehaviour
     public Transform particlescube;
     public float clockFGMaxWidth;
     public static float currentHealth;
-    object startTime;
+    float startTime;
     int btnHealthX;
     int btnHealthY;
     int btnHealthWidth;
@@ -366,8 +366,8 @@ public class PlayerFire1 : MonoBehaviour
 
 
         // A camp banner shows only while the player is within 20 units of that marker.
-        float eneteringDistace = Vector3.Distance(Player.transform.position, eneteringcube.transform.position);
-        if (eneteringDistace >= 20)
+        float enteringDistance = Vector3.Distance(Player.transform.position, eneteringcube.transform.position);
+        if (enteringDistance >= 20)
         {
             enteringboolean = false;
         }
@@ -376,8 +376,8 @@ public class PlayerFire1 : MonoBehaviour
             enteringboolean = true;
         }
 
-        float secondboxDistace = Vector3.Distance(Player.transform.position, secondcube.transform.position);
-        if (secondboxDistace >= 20)
+        float secondDistance = Vector3.Distance(Player.transform.position, secondcube.transform.position);
+        if (secondDistance >= 20)
         {
             secondboolean = false;
         }
@@ -386,8 +386,8 @@ public class PlayerFire1 : MonoBehaviour
             secondboolean = true;
         }
 
-        float thridboxDistace = Vector3.Distance(Player.transform.position, thirdcube.transform.position);
-        if (thridboxDistace >= 20)
+        float thirdDistance = Vector3.Distance(Player.transform.position, thirdcube.transform.position);
+        if (thirdDistance >= 20)
         {
             thirdboolean = false;
         }
@@ -396,8 +396,8 @@ public class PlayerFire1 : MonoBehaviour
             thirdboolean = true;
         }
 
-        float forthboxDistace = Vector3.Distance(Player.transform.position, fourcube.transform.position);
-        if (forthboxDistace >= 20)
+        float fourthDistance = Vector3.Distance(Player.transform.position, fourcube.transform.position);
+        if (fourthDistance >= 20)
         {
             fourboolean = false;
         }
@@ -417,7 +417,6 @@ public class PlayerFire1 : MonoBehaviour
     #region OnGUI Function
     public void OnGUI()
     {
-        bool test = true;
 
 
         guiSkin.customStyles[11].fontSize = Screen.width / 35;
@@ -610,9 +609,9 @@ public class PlayerFire1 : MonoBehaviour
             GUI.DrawTexture(new Rect(SH * 0.525f, SH * 0.15f, SH * 0.65f, SH * 0.2f), saveyourhostage);
         }
 
-        if (MIniTanksBulletCollision.isDrawBloodTexture == test)
+        if (MIniTanksBulletCollision.isDrawBloodTexture == true)
         {
-            MonoBehaviour.print("isDrawBloodTexture");
+            print("isDrawBloodTexture");
 
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bloodTex);
         }
@@ -1106,7 +1105,7 @@ public class PlayerFire1 : MonoBehaviour
             if (rlGunBurst > 0)
             {
                 checkHit();
-                MonoBehaviour.print("true");
+                print("true");
                 rlGunBurst -= 1;
             }
 
@@ -1344,8 +1343,7 @@ public class PlayerFire1 : MonoBehaviour
     {
         // The viewport point (0.5, 0.5) is the screen centre, so hits follow the crosshair, not
         // the gun barrel.
-        Vector3 v = new Vector3(0.5f, 0.5f, 0);
-        Ray ray = Camera.main.ViewportPointToRay(v);
+        Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
 
         // The ray has no length or layer limit, so the first collider in any layer other than
         // Ignore Raycast decides the tag.
@@ -1488,8 +1486,8 @@ public class PlayerFire1 : MonoBehaviour
                 AudioSource.PlayClipAtPoint(Bomb, transform.position);
             // The int overload excludes the upper bound, so this gives 0 or 1, an even choice
             // between the two death animations.
-            int _int = Random.Range(0, 2);
-            if (_int == 1)
+            int deathAnimation = Random.Range(0, 2);
+            if (deathAnimation == 1)
             {
                 PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
                 hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -1521,8 +1519,8 @@ public class PlayerFire1 : MonoBehaviour
         {
             hit.collider.enabled = false;
 
-            int _int = Random.Range(0, 2);
-            if (_int == 1)
+            int deathAnimation = Random.Range(0, 2);
+            if (deathAnimation == 1)
             {
                 PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
                 hit.collider.gameObject.animation["Die_knocked_forward"].layer = 3;
@@ -1573,8 +1571,8 @@ public class PlayerFire1 : MonoBehaviour
         {
             hit.collider.enabled = false;
             audio.PlayOneShot(enemyDie1, 2);
-            int _int = Random.Range(0, 2);
-            if (_int == 1)
+            int deathAnimation = Random.Range(0, 2);
+            if (deathAnimation == 1)
             {
                 PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
                 hit.collider.gameObject.animation["MG_Die_on_back"].layer = 3;
@@ -1641,8 +1639,8 @@ public class PlayerFire1 : MonoBehaviour
         {
             hit.collider.enabled = false;
             audio.PlayOneShot(enemyDie1, 2);
-            int _int = Random.Range(0, 2);
-            if (_int == 1)
+            int deathAnimation = Random.Range(0, 2);
+            if (deathAnimation == 1)
             {
                 PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
                 hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -1674,8 +1672,8 @@ public class PlayerFire1 : MonoBehaviour
     #region Functions for a quick damage and other Actvations
     public void BuildingFire()
     {
-        GameObject smokeEffect = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-        GameObject fireEffect = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+        Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+        Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
     }
 
     public void ActivateNextZombiesCollection()
@@ -1719,28 +1717,28 @@ public class PlayerFire1 : MonoBehaviour
 
     public void Blasta()
     {
-        GameObject Blast1 = (GameObject)Instantiate(Blast, BlastPos.transform.position, BlastPos.transform.rotation);
-        GameObject Blast2 = (GameObject)Instantiate(Truck1, TruckPos1.transform.position, TruckPos1.transform.rotation);
-        GameObject Blast3 = (GameObject)Instantiate(Truck2, TruckPos2.transform.position, TruckPos2.transform.rotation);
-        GameObject Blast4 = (GameObject)Instantiate(Truck3, TruckPos3.transform.position, TruckPos3.transform.rotation);
+        Instantiate(Blast, BlastPos.transform.position, BlastPos.transform.rotation);
+        Instantiate(Truck1, TruckPos1.transform.position, TruckPos1.transform.rotation);
+        Instantiate(Truck2, TruckPos2.transform.position, TruckPos2.transform.rotation);
+        Instantiate(Truck3, TruckPos3.transform.position, TruckPos3.transform.rotation);
     }
 
     public void Blastab()
     {
 
-        GameObject Blasta1 = (GameObject)Instantiate(Blastaa, BlastPosa.transform.position, BlastPosa.transform.rotation);
+        Instantiate(Blastaa, BlastPosa.transform.position, BlastPosa.transform.rotation);
     }
 
     public void Blastabc()
     {
 
-        GameObject Blastab1 = (GameObject)Instantiate(Blastabb, BlastPosab.transform.position, BlastPosab.transform.rotation);
+        Instantiate(Blastabb, BlastPosab.transform.position, BlastPosab.transform.rotation);
     }
 
     public void Blastabcd()
     {
 
-        GameObject Blastabc1 = (GameObject)Instantiate(Blastabcc, BlastPosabc.transform.position, BlastPosabc.transform.rotation);
+        Instantiate(Blastabcc, BlastPosabc.transform.position, BlastPosabc.transform.rotation);
     }
     #endregion
 
@@ -1749,9 +1747,9 @@ public class PlayerFire1 : MonoBehaviour
     {
         // This builds a temporary audio object at the hit point and destroys it after the clip
         // length. It also plays the clip on this object's own source at volume 2.
-        GameObject gameObject = new GameObject("One shot audio");
-        gameObject.transform.position = position;
-        AudioSource source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        GameObject audioObject = new GameObject("One shot audio");
+        audioObject.transform.position = position;
+        AudioSource source = audioObject.AddComponent<AudioSource>();
         source.clip = clip;
 
         source.volume = volume;
@@ -1763,7 +1761,7 @@ public class PlayerFire1 : MonoBehaviour
 
         this.audio.PlayOneShot(clip, 2);
 
-        Destroy(gameObject, clip.length);
+        Destroy(audioObject, clip.length);
 
         return source;
     }

@@ -90,7 +90,7 @@ public class PlayerRotation : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
 	
-	private object startTime;
+	private float startTime;
 	private int btnHealthX;
 	private int btnHealthY;
 	private int btnHealthWidth;
@@ -243,31 +243,31 @@ public class PlayerRotation : MonoBehaviour
 		if (!isPause){
 			//---------------------------Sound Setting-----------------	
 			
-			if(GameObject.Find("Apache(Clone)") && (((AudioSource)(GameObject.Find("Apache(Clone)").GetComponent(typeof(AudioSource)))).enabled == false && PlayerPrefs.GetString("SoundOn")=="True") )
+			if(GameObject.Find("Apache(Clone)") && (GameObject.Find("Apache(Clone)").GetComponent<AudioSource>().enabled == false && PlayerPrefs.GetString("SoundOn")=="True") )
 			{
-				((AudioSource)(GameObject.Find("Apache(Clone)").GetComponent(typeof(AudioSource)))).enabled = true; 
+				GameObject.Find("Apache(Clone)").GetComponent<AudioSource>().enabled = true; 
 			}
 			
 			if((PlayerPrefs.GetString("SoundOn")=="False") && GameObject.Find("Apache(Clone)"))
 			{
-				((AudioSource)(GameObject.Find("Apache(Clone)").GetComponent(typeof(AudioSource)))).enabled = false; 
+				GameObject.Find("Apache(Clone)").GetComponent<AudioSource>().enabled = false; 
 			}
 			
-			float test ;
+			float fillArea ;
 			// At exactly 1000 the bar uses currentHealth over 100; otherwise currentHealth takes
 			// playerHealth and is scaled over 1000. With btnHealthWidth 159, a full bar is 159 /
 			// 1.23, about 129 px, and health 500 gives about 65 px.
 			if(PlayerProperties.playerHealth==1000)
 			{
-				test = (currentHealth/100)*btnHealthWidth/1.23f ;
+				fillArea = (currentHealth/100)*btnHealthWidth/1.23f ;
 			}
 			else
 			{
 				currentHealth = PlayerProperties.playerHealth ;
-				test = (currentHealth/1000)*btnHealthWidth/1.23f ;
+				fillArea = (currentHealth/1000)*btnHealthWidth/1.23f ;
 			}
 			// The fill is drawn before the frame so the frame lies over it.
-			GUI.DrawTexture(new Rect (SH*0.059f, btnHealthY + btnHealthY*1.8f, test , btnHealthHeight - btnHealthHeight*1.6f), clockFG);
+			GUI.DrawTexture(new Rect (SH*0.059f, btnHealthY + btnHealthY*1.8f, fillArea , btnHealthHeight - btnHealthHeight*1.6f), clockFG);
 			GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth , btnHealthHeight), clockBG);
 			
 			// GUI.Button comes first in the condition, so the button is always drawn; counterRL
@@ -377,7 +377,7 @@ public class PlayerRotation : MonoBehaviour
 		}
 		if(isPause && GameObject.Find("Apache(Clone)"))
 		{
-			((AudioSource)(GameObject.Find("Apache(Clone)").GetComponent(typeof(AudioSource)))).enabled = false; 
+			GameObject.Find("Apache(Clone)").GetComponent<AudioSource>().enabled = false; 
 		}
 		
 		guiSkin.horizontalSlider.fixedWidth = btnHealthWidth;
@@ -435,10 +435,9 @@ public class PlayerRotation : MonoBehaviour
 				StartCoroutine(checkHit());
 				// Vector3 is a struct, so the position is copied, raised by 0.5 and written back.
 				// Each shot lifts the character by that much.
-				float y = transform.position.y+0.5f;
-				Vector3 temp1 = character.transform.position;
-				temp1.y = y;
-				Vector3 tehcves = character.transform.position = temp1;
+				Vector3 ttCharacterPosition = character.transform.position;
+				ttCharacterPosition.y = transform.position.y+0.5f;
+				character.transform.position = ttCharacterPosition;
 				
 				DplayerGunBurst--;
 			}
@@ -547,8 +546,7 @@ public class PlayerRotation : MonoBehaviour
 				Destroy(explosion, 2);
 				Destroy(prefebRL, 1);
 				
-				GameObject heli= (GameObject)GameObject.Find("Apache(Clone)");
-				Destroy(heli);
+				Destroy(GameObject.Find("Apache(Clone)"));
 				
 			}
 			else if (hit.collider.tag == "Container" )
