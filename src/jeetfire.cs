@@ -153,8 +153,8 @@ public class jeetfire : MonoBehaviour
     public virtual void ZombieHitPlayer()
     {
         // The int overload excludes the max, so this is 0 or 1 with even odds.
-        var num = UnityEngine.Random.Range(0, 2);
-        if (num == 0)
+        var attackClip = UnityEngine.Random.Range(0, 2);
+        if (attackClip == 0)
         {
             audio.PlayOneShot(zombieAttack1, 2);
         }
