@@ -197,10 +197,10 @@ public class PlayerFire1 : MonoBehaviour
     public CharacterController character;
     public FPSWalker fpcScript;
     public object enemiesLeft;
-    bool army;
-    bool army1;
-    bool army2;
-    bool army3;
+    bool level1Clear;
+    bool level2Clear;
+    bool level3Clear;
+    bool level4Clear;
     public static bool Control_bool;
     public GameObject enemystrength;
     public static AndroidJavaClass pluginClassP;
@@ -341,25 +341,25 @@ public class PlayerFire1 : MonoBehaviour
         // colliders only.
         if (Application.loadedLevel == 1 && enemystrength.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && Level1Objectives >= 3)
         {
-            army = true;
+            level1Clear = true;
             // Control_bool stays true until Start on the next scene load. While it is set, Update
             // turns off movement input every frame.
             Control_bool = true;
         }
         if (Application.loadedLevel == 2 && Level2Objectives == 5)
         {
-            army1 = true;
+            level2Clear = true;
             Control_bool = true;
         }
         if (Application.loadedLevel == 3 && enemystrength.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && Level3Objectives >= 3)
         {
-            army2 = true;
+            level3Clear = true;
             Control_bool = true;
         }
 
         if (Application.loadedLevel == 4 && enemystrength.GetComponentsInChildren(typeof(BoxCollider)).Length == 0)
         {
-            army3 = true;
+            level4Clear = true;
             Control_bool = true;
 
         }
@@ -444,7 +444,7 @@ public class PlayerFire1 : MonoBehaviour
             Objective_bool = false;
 
 
-        if (army == true && Control_bool == true)
+        if (level1Clear == true && Control_bool == true)
         {
             print("Yessssss");
 
@@ -481,7 +481,7 @@ public class PlayerFire1 : MonoBehaviour
 
         }
 
-        if (army1 == true && Control_bool == true)
+        if (level2Clear == true && Control_bool == true)
         {
             print("Yessssss");
 
@@ -514,7 +514,7 @@ public class PlayerFire1 : MonoBehaviour
 
         }
 
-        if (army2 == true && Control_bool == true)
+        if (level3Clear == true && Control_bool == true)
         {
 
             GUI.DrawTexture(new Rect(0, 0, SW, SH), levelClear);
@@ -543,7 +543,7 @@ public class PlayerFire1 : MonoBehaviour
 
         }
 
-        if (army3 == true && Control_bool == true)
+        if (level4Clear == true && Control_bool == true)
         {
             GUI.DrawTexture(new Rect(0, 0, SW, SH), levelClear);
             Time.timeScale = 0;
@@ -713,7 +713,7 @@ public class PlayerFire1 : MonoBehaviour
             JoystickGameObj.SetActive(false);
         }
 
-        if (isPause == false && PlayerProperties.playerHealth > 0 && SniperEnemyAI.enemiesStop == false && army == false && Control_bool == false)
+        if (isPause == false && PlayerProperties.playerHealth > 0 && SniperEnemyAI.enemiesStop == false && level1Clear == false && Control_bool == false)
             DrawGamePlayGUI();
 
         if (isPause == true && PlayerProperties.playerHealth > 0)
